@@ -1,0 +1,23 @@
+namespace OutlookTemplates.Core.TemplateInserter
+{
+    using Castle.Facilities.TypedFactory;
+    using Castle.MicroKernel.Registration;
+    using Castle.MicroKernel.SubSystems.Configuration;
+    using Castle.Windsor;
+
+    public class TemplateInsertersInstaller : IWindsorInstaller
+    {
+        public void Install(IWindsorContainer container, IConfigurationStore store)
+        {
+            // Registers every ITemplateInserter in this assembly as a singleton under its base
+            // service, plus a Windsor typed factory generated from ITemplateInserterFactory.
+            container.Register(
+                Classes.FromThisAssembly()
+                    .BasedOn(typeof(ITemplateInserter))
+                    .WithService.Base()
+                    .Configure(c => c.LifestyleSingleton()),
+                Component.For<ITemplateInserterFactory>()
+                    .AsFactory());
+        }
+    }
+}
