@@ -114,6 +114,60 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
         #region Methods
 
         /// <summary>
+        /// The documents of the library ListName on the site SiteUrl, fetched with this manager's
+        /// credentials; with no site set, or one that can't be reached, none.
+        /// </summary>
+        protected override ICollection<Template> GetTemplates()
+        {
+            var templates = new List<Template>();
+            Uri siteUri;
+            if (string.IsNullOrEmpty(SiteUrl) || !Uri.TryCreate(SiteUrl, UriKind.Absolute, out siteUri))
+            {
+                Logger.WarnFormat("Templates manager '{0}' has no valid site URL ('{1}').", Title, SiteUrl);
+                return templates;
+            }
+
+            try
+            {
+                using (var clientContext = new ClientContext(siteUri))
+                {
+                    AuthenticateContext(clientContext);
+                    var files = clientContext.Web.Lists.GetByTitle(ListName).RootFolder.Files;
+                    clientContext.Load(files);
+                    clientContext.ExecuteQuery();
+
+                    string usernameT;
+                    string domainT;
+                    Username.ParseDomainAndUsername(out usernameT, out domainT);
+                    foreach (var file in files)
+                    {
+                        // The server-relative URL stays the same across restarts, so quick
+                        // templates are found again by it.
+                        templates.Add(new FileTemplate
+                        {
+                            Id = file.ServerRelativeUrl,
+                            Title = file.Name,
+                            Filename = new Uri(siteUri, file.ServerRelativeUrl).AbsoluteUri,
+                            UserName = usernameT,
+                            Password = Password,
+                            Domain = domainT
+                        });
+                    }
+                }
+            }
+            catch (WebException we)
+            {
+                Logger.Error(String.Format("Failed retrieving templates from SharePoint (SiteUrl: '{0}', ListName: '{1}')", SiteUrl, ListName), we);
+            }
+            catch (ClientRequestException cre)
+            {
+                Logger.Error(String.Format("Failed retrieving templates from SharePoint (SiteUrl: '{0}', ListName: '{1}')", SiteUrl, ListName), cre);
+            }
+
+            return templates;
+        }
+
+        /// <summary>
         /// Sets the credentials on the client context from the stored settings; an unknown mode
         /// only logs an error and leaves the context's own defaults.
         /// </summary>
@@ -168,16 +222,18 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
         }
 
         /// <summary>
-        /// The field order here must match ReadConfigurationSettings exactly. Only Title, SiteUrl
-        /// and ListName are written, so the username, password and authentication mode do not come
-        /// back on a restore. BinaryWriter.Write throws on a null string, so SiteUrl must be set
-        /// before saving.
+        /// The field order here must match ReadConfigurationSettings exactly. The credentials are
+        /// written too, so a site that needs them still offers its templates after a restore.
+        /// BinaryWriter.Write throws on a null string, so SiteUrl must be set before saving.
         /// </summary>
         protected override void WriteConfigurationSettings(BinaryWriter writer)
         {
             writer.Write(Title);
             writer.Write(SiteUrl);
             writer.Write(ListName);
+            writer.Write(Username);
+            writer.Write(Password);
+            writer.Write((int)AuthenticationMode);
         }
 
         protected override void ReadConfigurationSettings(BinaryReader reader)
@@ -187,6 +243,9 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
             Title = reader.ReadString();
             SiteUrl = reader.ReadString();
             ListName = reader.ReadString();
+            Username = reader.ReadString();
+            Password = reader.ReadString();
+            AuthenticationMode = (AuthenticationMode)reader.ReadInt32();
         }
 
 
