@@ -24,5 +24,14 @@ namespace OutlookTemplates.Properties {
                 this["TemplatesManagers"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://license.example/registration/RegistrationService.svc")]
+        public string RegistrationServiceUrl {
+            get {
+                return ((string)(this["RegistrationServiceUrl"]));
+            }
+        }
     }
 }

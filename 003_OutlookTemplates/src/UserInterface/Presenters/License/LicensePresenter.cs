@@ -59,7 +59,7 @@ namespace OutlookTemplates.UserInterface.Presenters.License {
                 };
 
                 RegistrationServiceClient client = new RegistrationServiceClient();
-                client.Endpoint.Address = new System.ServiceModel.EndpointAddress("http://license.example/registration/RegistrationService.svc");
+                client.Endpoint.Address = new System.ServiceModel.EndpointAddress(Properties.Settings.Default.RegistrationServiceUrl);
                 IAsyncResult iAsyncResult = client.BeginRegister(registrationDetails,
                     ActivationCompleted, client);
 
