@@ -1,5 +1,6 @@
 #region
 
+using Castle.MicroKernel;
 using Castle.Windsor;
 
 #endregion
@@ -25,10 +26,10 @@ namespace OutlookTemplates.Core.TemplatesManagers
             if (string.IsNullOrEmpty(typeName))
                 return null;
 
-            // Resolves the component registered under typeName, passing the wrapper as Windsor's
-            // arguments-as-anonymous-object so its Id property is supplied to the constructor
-            // parameter named "id".
-            return _container.Resolve<TemplatesManager>(typeName, new TemplatesManagerId {Id = id});
+            // Resolves the component registered under typeName, passing the wrapper's properties as
+            // Windsor's arguments so its Id property is supplied to the constructor parameter named
+            // "id".
+            return _container.Resolve<TemplatesManager>(typeName, Arguments.FromProperties(new TemplatesManagerId {Id = id}));
         }
 
         [System.Serializable]

@@ -14,7 +14,7 @@ namespace OutlookTemplates.Core.UserInterface.Presenters
         where TModel : ITemplatesManager
     {
         private readonly ITemplatesManagerView _view;
-        private ITemplatesManager _model;
+        private TModel _model;
 
         #region Constructor
 
@@ -30,7 +30,7 @@ namespace OutlookTemplates.Core.UserInterface.Presenters
 
         #region Properties
 
-        public ITemplatesManager Model
+        public TModel Model
         {
             get { return _model; }
             set
@@ -41,6 +41,12 @@ namespace OutlookTemplates.Core.UserInterface.Presenters
 
                 _model = value;
             }
+        }
+
+        ITemplatesManager ITemplatesManagerPresenter.Model
+        {
+            get { return Model; }
+            set { Model = (TModel)value; }
         }
 
         public ITemplatesManagerView View

@@ -14,8 +14,7 @@ namespace Microsoft.Office.Interop.Word
     /// Local COM type equivalent to Word's Selection; the Guid must match Word's interface for
     /// calls to bind.
     /// </summary>
-    [System.Reflection.DefaultMember("Text"), Guid("00020975-0000-0000-C000-000000000046"),
-     TypeIdentifier]
+    [System.Reflection.DefaultMember("Text"), Guid("00020975-0000-0000-C000-000000000046")]
     [ComImport]
     public interface Selection
     {
