@@ -310,9 +310,11 @@ namespace OutlookTemplates.Core.Settings
                 {
                     Logger.Error("Failed retrieving maximum number of quick templates", lex);
 
-                    // On a license error the requested value is replaced by the default of 3,
-                    // whether higher or lower.
-                    _numberOfQuickTemplates = Core.License.Defaults.MaxNumQuick;
+                    // On a license error the default of 3 is the limit, so a lower value stays.
+                    if (_numberOfQuickTemplates > Core.License.Defaults.MaxNumQuick)
+                    {
+                        _numberOfQuickTemplates = Core.License.Defaults.MaxNumQuick;
+                    }
                 }
 
                 // Only a smaller limit trims each manager's quick list; a larger one leaves lists
