@@ -1,5 +1,4 @@
 using Microsoft.Office.Interop.Word;
-using OutlookTemplates.Core.Settings;
 using OutlookTemplates.Core.Templates;
 using OutlookTemplates.Core.TemplateInserter;
 using OutlookTemplates.Core.UserInterface.Presenters;
@@ -13,15 +12,12 @@ namespace OutlookTemplates
     public class TemplatesRibbonPresenter : ITemplatesRibbonPresenter
     {
         private readonly ITemplatesRibbonView _view;
-        private readonly TemplatesManagerSettings _settings;
         private readonly ITemplateInserterFactory _inserterFactory;
         private readonly ITemplatesManagerSettingsPresenterFactory _settingsPresenterFactory;
 
-        public TemplatesRibbonPresenter(ITemplatesRibbonView view, TemplatesManagerSettings settings,
-            ITemplateInserterFactory inserterFactory, ITemplatesManagerSettingsPresenterFactory settingsPresenterFactory)
+        public TemplatesRibbonPresenter(ITemplatesRibbonView view, ITemplateInserterFactory inserterFactory, ITemplatesManagerSettingsPresenterFactory settingsPresenterFactory)
         {
             _view = view;
-            _settings = settings;
             _inserterFactory = inserterFactory;
             _settingsPresenterFactory = settingsPresenterFactory;
             _view.SetPresenter(this);
@@ -30,11 +26,11 @@ namespace OutlookTemplates
         public void OnConfig()
         {
             var presenter = _settingsPresenterFactory.CreatTemplatesManagerSettingsPresenter();
-            presenter.Model = _settings;
+            presenter.Model = ThisAddIn.TemplatesManagerSettings;
             if (presenter.Show())
             {
-                _settings.Save(Properties.Settings.Default);
-                foreach (var templatesManager in _settings)
+                ThisAddIn.TemplatesManagerSettings.Save(Properties.Settings.Default);
+                foreach (var templatesManager in ThisAddIn.TemplatesManagerSettings)
                 {
                     templatesManager.LoadTemplates();
                 }
@@ -42,23 +38,23 @@ namespace OutlookTemplates
             else
             {
                 // The dialog edits the live settings, so what it changed is read back from storage.
-                _settings.Load(Properties.Settings.Default);
+                ThisAddIn.TemplatesManagerSettings.Load(Properties.Settings.Default);
             }
         }
 
         public void OnTemplateClicked(int templatesManagerIndex, int templateIndex)
         {
-            Insert(_settings[templatesManagerIndex].GetTemplate(templateIndex));
+            Insert(ThisAddIn.TemplatesManagerSettings[templatesManagerIndex].GetTemplate(templateIndex));
         }
 
         public void OnQuickTemplateClicked(int templatesManagerIndex, int quickTemplateIndex)
         {
-            Insert(_settings[templatesManagerIndex].GetQuickTemplate(quickTemplateIndex));
+            Insert(ThisAddIn.TemplatesManagerSettings[templatesManagerIndex].GetQuickTemplate(quickTemplateIndex));
         }
 
         public void OnQuickTemplateSelected(int templatesManagerIndex, int templateIndex, bool isPressed)
         {
-            var templatesManager = _settings[templatesManagerIndex];
+            var templatesManager = ThisAddIn.TemplatesManagerSettings[templatesManagerIndex];
             var template = templatesManager.GetTemplate(templateIndex);
             if (isPressed)
             {
@@ -69,7 +65,7 @@ namespace OutlookTemplates
                 templatesManager.RemoveFromQuickTemplate(template);
             }
 
-            _settings.Save(Properties.Settings.Default);
+            ThisAddIn.TemplatesManagerSettings.Save(Properties.Settings.Default);
         }
 
         private void Insert(Template template)

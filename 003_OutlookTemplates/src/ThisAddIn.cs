@@ -46,11 +46,13 @@ namespace OutlookTemplates
             _container.Register(
                 Component.For<ILicenseManager>().ImplementedBy<LicenseManager>(),
                 Component.For<IExpirationNotifier>().ImplementedBy<SmartExpirationNotifier>(),
-                Component.For<ITemplatesManagerSettings, TemplatesManagerSettings>().ImplementedBy<TemplatesManagerSettings>(),
+                Component.For<ITemplatesManagerSettings>().ImplementedBy<TemplatesManagerSettings>(),
                 Component.For<ITemplatesRibbonView>().ImplementedBy<TemplatesRibbon>(),
                 Component.For<ITemplatesRibbonPresenter>().ImplementedBy<TemplatesRibbonPresenter>());
 
-            TemplatesManagerSettings = _container.Resolve<TemplatesManagerSettings>();
+            // Only its interface is a service: the settings presenters' Model properties are set by
+            // the ribbon presenter, not injected by the container.
+            TemplatesManagerSettings = (TemplatesManagerSettings)_container.Resolve<ITemplatesManagerSettings>();
             TemplatesManagerSettings.Load(Properties.Settings.Default);
         }
 
@@ -59,7 +61,7 @@ namespace OutlookTemplates
             _container.Dispose();
         }
 
-        protected IRibbonExtensibility CreateRibbonExtensibilityObject()
+        private IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
             // Resolving the presenter joins it to the ribbon, the one ITemplatesRibbonView.
             _container.Resolve<ITemplatesRibbonPresenter>();
