@@ -155,13 +155,9 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
                     }
                 }
             }
-            catch (WebException we)
+            catch (Exception e) when (e is WebException || e is ClientRequestException)
             {
-                Logger.Error(String.Format("Failed retrieving templates from SharePoint (SiteUrl: '{0}', ListName: '{1}')", SiteUrl, ListName), we);
-            }
-            catch (ClientRequestException cre)
-            {
-                Logger.Error(String.Format("Failed retrieving templates from SharePoint (SiteUrl: '{0}', ListName: '{1}')", SiteUrl, ListName), cre);
+                Logger.Error(String.Format("Failed retrieving templates from SharePoint (SiteUrl: '{0}', ListName: '{1}')", SiteUrl, ListName), e);
             }
 
             return templates;
