@@ -32,7 +32,7 @@ namespace OutlookTemplates.Core
             }
 
             var index = userLoginName.IndexOf('\\');
-            if (index > 1)
+            if (index > 0)
             {
                 domainOrComputer = userLoginName.Substring(0, index);
                 username = userLoginName.Substring(index + 1);

@@ -1,8 +1,13 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Castle.MicroKernel;
+using Castle.Windsor;
 using Outlook;
 using OutlookTemplates.Core.License.ExpirationNotifier;
+using OutlookTemplates.Core.TemplateInserter;
+using OutlookTemplates.Core.Templates;
 using OutlookTemplates.SharePoint.UserInterface.Views;
 using OutlookTemplates.UserInterface.Views;
 using Xunit;
@@ -84,6 +89,22 @@ namespace OutlookTemplates.Tests
 
             Assert.StartsWith("Dear team, Hi all,", body.Text);
             Assert.Contains("Thanks for joining the meeting today.", body.Text);
+
+            // A document gone from the library since it was listed is reported as an error.
+            var gone = (FileTemplate)ThisAddIn.TemplatesManagerSettings[0].GetTemplate(0);
+            gone.Filename += ".gone";
+            var shown = Dialogs.Handle<Form>(form => form.Close(), () => _ribbon.Call(MenuItem("MoreMenu0", gone.Title), "onAction"));
+            Assert.Equal(new[] { Core.Constants.ProductName }, shown.Where(form => !(form is BuyBowMessageBox)).Select(form => form.Text));
+        }
+
+        [Fact]
+        public void TemplatesGetTheInserterOfTheirType()
+        {
+            var container = (IWindsorContainer)typeof(ThisAddIn).GetField("_container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_outlook.AddIn);
+            var factory = container.Resolve<ITemplateInserterFactory>();
+
+            Assert.IsType<FileTemplateInserter>(factory.CreatTemplateInserter(new FileTemplate()));
+            Assert.Throws<ComponentNotFoundException>(() => factory.CreatTemplateInserter(new ContentTemplate()));
         }
 
         [Fact]

@@ -89,6 +89,22 @@ namespace OutlookTemplates.Tests
         }
 
         [Fact]
+        public void QuickTemplatesWithoutAnIdAreSavedButNotTakenForAnother()
+        {
+            var settings = new TemplatesManagerSettings(null, new LicenseManager());
+            settings.NumberOfQuickTemplates = 3;
+            var manager = new DummyTemplatesManager(settings, "Dummy");
+            settings.Add(manager);
+            manager.AddToQuickTemplates(manager.GetTemplate(1));
+            manager.AddToQuickTemplates(manager.GetTemplate(2));
+
+            settings.Save(Properties.Settings.Default);
+            manager.LoadTemplates();
+
+            Assert.DoesNotContain(manager.QuickTemplates, t => t.Title == "Template1");
+        }
+
+        [Fact]
         public void NumberOfQuickTemplatesIsClampedToTheLicenceLimit()
         {
             var unlicensed = new TemplatesManagerSettings(null, new LicenseManager());

@@ -24,7 +24,10 @@ namespace OutlookTemplates.Core.Common
         public static IPictureDisp IconToPictureDisp(Icon icon)
         {
             // Icons are converted through a bitmap, so only the Image path is needed.
-            return ImageToPictureDisp(icon.ToBitmap());
+            using (var bitmap = icon.ToBitmap())
+            {
+                return ImageToPictureDisp(bitmap);
+            }
         }
 
         public static Image PictureDispToImage(IPictureDisp picture)

@@ -26,31 +26,42 @@ namespace OutlookTemplates.Core.TemplateInserter
 
                 object link = false;
 
-                var client = new WebClient();
-                // Credentials come from the template and apply to the WebClient download of
-                // Filename.
-                client.Credentials = new NetworkCredential(template.UserName, template.Password, template.Domain);
+                using (var client = new WebClient())
+                {
+                    // Credentials come from the template and apply to the WebClient download of
+                    // Filename.
+                    client.Credentials = new NetworkCredential(template.UserName, template.Password, template.Domain);
 
-                // Fixed file name: each insert overwrites the previous temp file.
-                var tempFile = Path.Combine(Path.GetTempPath(), "TempTemplate.docx");
+                    // Fixed file name: each insert overwrites the previous temp file.
+                    var tempFile = Path.Combine(Path.GetTempPath(), "TempTemplate.docx");
 
-                client.DownloadFile(template.Filename, tempFile);
+                    client.DownloadFile(template.Filename, tempFile);
 
-                object range = Missing.Value;
-                object confirmConversions = Missing.Value;
-                object linkToFile = Missing.Value;
-                // Inserts at the current selection; Missing.Value leaves range, conversion prompt
-                // and linking at Word defaults, and the last argument is false.
-                document.Application.Selection.InsertFile(tempFile, ref range, ref confirmConversions, ref linkToFile, ref link);
-
-                File.Delete(tempFile);
+                    try
+                    {
+                        object range = Missing.Value;
+                        object confirmConversions = Missing.Value;
+                        object linkToFile = Missing.Value;
+                        // Inserts at the current selection; Missing.Value leaves range, conversion
+                        // prompt and linking at Word defaults, and the last argument is false.
+                        document.Application.Selection.InsertFile(tempFile, ref range, ref confirmConversions, ref linkToFile, ref link);
+                    }
+                    finally
+                    {
+                        File.Delete(tempFile);
+                    }
+                }
 
                 errorMessage = string.Empty;
             }
             catch (COMException com)
             {
-                // Only COM errors become errorMessage; other exceptions reach the caller.
+                // COM and download errors become errorMessage; other exceptions reach the caller.
                 errorMessage = String.Format("Failed loading template {0}. {1}", template.Filename, com.Message);
+            }
+            catch (WebException we)
+            {
+                errorMessage = String.Format("Failed loading template {0}. {1}", template.Filename, we.Message);
             }
         }
 

@@ -9,15 +9,16 @@ namespace OutlookTemplates.Core.TemplateInserter
     {
         public void Install(IWindsorContainer container, IConfigurationStore store)
         {
-            // Registers every ITemplateInserter in this assembly as a singleton under its base
-            // service, plus a Windsor typed factory generated from ITemplateInserterFactory.
+            // Registers every ITemplateInserter in this assembly as a singleton under its interfaces,
+            // plus a Windsor typed factory generated from ITemplateInserterFactory that picks the
+            // ITemplateInserter<T> of the template's type.
             container.Register(
                 Classes.FromThisAssembly()
                     .BasedOn(typeof(ITemplateInserter))
-                    .WithService.Base()
+                    .WithService.AllInterfaces()
                     .Configure(c => c.LifestyleSingleton()),
                 Component.For<ITemplateInserterFactory>()
-                    .AsFactory());
+                    .AsFactory(c => c.SelectedWith(new TemplateInserterSelector())));
         }
     }
 }

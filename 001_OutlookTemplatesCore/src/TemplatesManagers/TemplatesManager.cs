@@ -36,14 +36,14 @@ namespace OutlookTemplates.Core.TemplatesManagers
             Logger.InfoFormat("Loading template for manager '{0}'", Title);
 
             // Quick entries are matched by Id into the new template objects, keeping their order;
-            // entries with no match are dropped.
+            // entries with no match, or with no Id, are dropped.
             var templates = GetTemplates();
 
             // copy mang to keep the configured templates in list
             var newQuick = new List<Template>(_quickSelect.Count);
             foreach (var quickTemplate in _quickSelect)
             {
-                var template = templates.FirstOrDefault(t => t.Id == quickTemplate.Id);
+                var template = templates.FirstOrDefault(t => quickTemplate.Id != null && t.Id == quickTemplate.Id);
                 if (template != null)
                 {
                     newQuick.Add(template);
@@ -97,8 +97,8 @@ namespace OutlookTemplates.Core.TemplatesManagers
         }
 
         /// <summary>
-        /// Format: quick template ids, the marker "EndQuickTemplates", then subclass configuration;
-        /// ReadSettings expects this order.
+        /// Format: quick template ids (empty for one without an Id), the marker "EndQuickTemplates",
+        /// then subclass configuration; ReadSettings expects this order.
         /// </summary>
         public void WriteSettings(BinaryWriter writer)
         {
@@ -106,7 +106,7 @@ namespace OutlookTemplates.Core.TemplatesManagers
 
             foreach (var quickTemplate in QuickTemplates)
             {
-                writer.Write(quickTemplate.Id);
+                writer.Write(quickTemplate.Id ?? string.Empty);
             }
 
             writer.Write("EndQuickTemplates");

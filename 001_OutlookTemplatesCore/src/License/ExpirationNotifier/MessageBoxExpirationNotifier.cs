@@ -14,9 +14,11 @@ namespace OutlookTemplates.Core.License.ExpirationNotifier
 
         public void Notify()
         {
-            var form = new BuyBowMessageBox(_message);
-            // Modal, so the caller waits until the dialog is closed.
-            form.ShowDialog();
+            using (var form = new BuyBowMessageBox(_message))
+            {
+                // Modal, so the caller waits until the dialog is closed.
+                form.ShowDialog();
+            }
         }
     }
 }

@@ -37,9 +37,10 @@ namespace OutlookTemplates.Core.License.ExpirationNotifier
 
             if (!String.IsNullOrEmpty(msg))
             {
-                var form = new BuyBowMessageBox(msg);
-
-                form.ShowDialog();
+                using (var form = new BuyBowMessageBox(msg))
+                {
+                    form.ShowDialog();
+                }
             }
         }
     }
