@@ -92,27 +92,29 @@ namespace OutlookTemplates.SharePoint.UserInterface.Presenters
                                                          return;
                                                      }
 
-                                                     var clientContext = new ClientContext(webUrl);
-                                                     // The credentials must be on the context before
-                                                     // ExecuteQuery, the first point at which a request
-                                                     // is sent.
-                                                     AuthenticateContext(clientContext);
+                                                     using (var clientContext = new ClientContext(webUrl))
+                                                     {
+                                                         // The credentials must be on the context before
+                                                         // ExecuteQuery, the first point at which a request
+                                                         // is sent.
+                                                         AuthenticateContext(clientContext);
 
-                                                     Logger.Info(String.Format("SharepointPresenter : generate list start"));
-                                                     ListCollection lists = clientContext.Web.Lists;
-                                                     // BaseTemplate 101 is the SharePoint document
-                                                     // library template; hidden lists are left out so
-                                                     // only libraries the user can see are offered.
-                                                     var result =
-                                                         clientContext.LoadQuery(
-                                                             lists.Where(l => l.BaseTemplate == 101 && !l.Hidden));
+                                                         Logger.Info(String.Format("SharepointPresenter : generate list start"));
+                                                         ListCollection lists = clientContext.Web.Lists;
+                                                         // BaseTemplate 101 is the SharePoint document
+                                                         // library template; hidden lists are left out so
+                                                         // only libraries the user can see are offered.
+                                                         var result =
+                                                             clientContext.LoadQuery(
+                                                                 lists.Where(l => l.BaseTemplate == 101 && !l.Hidden));
 
-                                                     // The query only sends now; result is empty until
-                                                     // this returns.
-                                                     clientContext.ExecuteQuery();
-                                                     Logger.Info(String.Format("SharepointPresenter : generate list succeeded"));
-                                                     ((ISharePointTemplatesManagerView)View).UpadteLists(result);
-                                                     Logger.Info(String.Format("SharepointPresenter : list view enabled"));
+                                                         // The query only sends now; result is empty until
+                                                         // this returns.
+                                                         clientContext.ExecuteQuery();
+                                                         Logger.Info(String.Format("SharepointPresenter : generate list succeeded"));
+                                                         ((ISharePointTemplatesManagerView)View).UpadteLists(result);
+                                                         Logger.Info(String.Format("SharepointPresenter : list view enabled"));
+                                                     }
                                                  }
                                                  catch (ClientRequestException cre)
                                                  {
@@ -132,19 +134,27 @@ namespace OutlookTemplates.SharePoint.UserInterface.Presenters
 
                                                      Logger.Error(String.Format("SharepointPresenter : WebException : Failed retrieving lists from SharePoint (SiteUrl: '{0}'): '{1}'", ((ISharePointTemplatesManagerView)View).SiteUrl, we), we);
 
-                                                     // The user gets a message only for HTTP 404; other
-                                                     // web errors are just logged after the view is
-                                                     // reset.
+                                                     // HTTP 404 says the site was not found; other web
+                                                     // errors, such as rejected credentials, show their own
+                                                     // message.
                                                      if (we.Status == WebExceptionStatus.ProtocolError && we.Response is HttpWebResponse && ((HttpWebResponse)we.Response).StatusCode == HttpStatusCode.NotFound)
                                                      {
                                                          View.ShowMessage("Selected site was not found.", "Error");
                                                      }
+                                                     else
+                                                     {
+                                                         View.ShowMessage(we.Message, "Error");
+                                                     }
                                                  }
                                                  catch (Exception e)
                                                  {
-                                                     // Any other exception is only logged; the view state
-                                                     // and the user's display are left as they were.
+                                                     // Any other exception, such as an error on the server,
+                                                     // also resets the view and shows its message.
+                                                     ((ISharePointTemplatesManagerView)View).UrlLoaded = false;
+                                                     ((ISharePointTemplatesManagerView)View).ListVisibility();
+
                                                      Logger.Error(String.Format("SharepointPresenter : Exception : Failed retrieving lists from SharePoint (SiteUrl: '{0}'): '{1}'", ((ISharePointTemplatesManagerView)View).SiteUrl, e), e);
+                                                     View.ShowMessage(e.Message, "Error");
                                                  }
                                              });
         }
