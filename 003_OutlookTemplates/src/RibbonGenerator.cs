@@ -114,7 +114,7 @@ namespace OutlookTemplates
             {
                 // With no templates a label stands in, since an empty menu would give the user
                 // nothing to click.
-                result.AppendFormat("<labelControl id=\"NoTemplates{0}\" label=\"No Templates\" tag=\"{1}\" />", templatesManager.Id, templatesManagerIndex);
+                result.AppendFormat("<labelControl id=\"NoTemplates{0}\" label=\"No Templates\" tag=\"{1}\" />", HttpUtility.HtmlEncode(templatesManager.Id), templatesManagerIndex);
             }
 
             result.Append("</menu>");

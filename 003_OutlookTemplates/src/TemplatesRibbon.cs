@@ -217,6 +217,12 @@ namespace OutlookTemplates
             {
                 var application = Globals.ThisAddIn.Application;
                 var explorer = application.ActiveExplorer();
+                // A compose window can be open without any explorer window; then no image.
+                if (explorer == null)
+                {
+                    return null;
+                }
+
                 // Uses the active explorer's CommandBars to render the named Office image at
                 // 32x32.
                 return explorer.CommandBars.GetImageMso(template.MsoImage, 32, 32);
@@ -225,11 +231,15 @@ namespace OutlookTemplates
             if (!string.IsNullOrEmpty(template.Image))
             {
                 var typeAssembly = templatesManager.GetType().Assembly;
-                var stream = typeAssembly.GetManifestResourceStream(template.Image);
-                if (stream != null)
+                using (var stream = typeAssembly.GetManifestResourceStream(template.Image))
                 {
-                    Image image = new Bitmap(stream);
-                    return PictureConverter.ImageToPictureDisp(image);
+                    if (stream != null)
+                    {
+                        using (Image image = new Bitmap(stream))
+                        {
+                            return PictureConverter.ImageToPictureDisp(image);
+                        }
+                    }
                 }
             }
 

@@ -175,6 +175,15 @@ namespace OutlookTemplates.Tests
             }, () => _ribbon.Call(Control("ButtonConfigure"), "onAction"));
 
             Assert.Equal("Company templates", _ribbon.Label(Control("GroupTemplatesManager0")));
+
+            // Escape presses the dialog's cancel button.
+            Dialogs.Handle<ConfigurationWindow>(window =>
+            {
+                ((SharePointTemplatesManagerView)ManagerNode(window).Tag).Title = "Sales templates";
+                window.CancelButton.PerformClick();
+            }, () => _ribbon.Call(Control("ButtonConfigure"), "onAction"));
+
+            Assert.Equal("Company templates", _ribbon.Label(Control("GroupTemplatesManager0")));
         }
     }
 }

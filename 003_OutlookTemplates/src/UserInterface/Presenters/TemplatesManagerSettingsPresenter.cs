@@ -38,6 +38,7 @@ namespace OutlookTemplates.UserInterface.Presenters {
         private void OnTemplatesManagerRemoved(object sender, EventArgs<ITemplatesManager> e)
         {
             ITemplatesManagerPresenter removedPresenter = _managersPresenters.Find(p => p.Model == e.Value);
+            _managersPresenters.Remove(removedPresenter);
             _view.RemoveView(removedPresenter.View);
         }
 

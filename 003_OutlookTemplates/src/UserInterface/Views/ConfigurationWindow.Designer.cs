@@ -116,7 +116,7 @@ namespace OutlookTemplates.UserInterface.Views
       this.AcceptButton = this.buttonOK;
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-      this.CancelButton = this.buttonOK;
+      this.CancelButton = this.buttonCancel;
       this.ClientSize = new System.Drawing.Size(440, 377);
       this.Controls.Add(this.labelHeader);
       this.Controls.Add(this.panel1);

@@ -127,8 +127,8 @@ namespace OutlookTemplates.UserInterface.Views
       {
         labelNoItems.Visible = false;
 
-        // labelNoItems stays inside the panel and is only hidden. The selection handler clears the
-        // panel first, but the first call from SetSubPresenters does not.
+        // labelNoItems is only hidden here. The selection handler clears the panel first, the
+        // label with it, but the first call from SetSubPresenters does not.
         panel1.Controls.Add(control);
         control.Location = new System.Drawing.Point(0, 0);
 
@@ -137,7 +137,8 @@ namespace OutlookTemplates.UserInterface.Views
       }
       else
       {
-        // Show no items label
+        // Show no items label, put back in the panel when the selection handler cleared it
+        panel1.Controls.Add(labelNoItems);
         labelNoItems.Visible = true;
       }
 
