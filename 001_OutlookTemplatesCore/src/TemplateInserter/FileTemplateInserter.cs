@@ -54,14 +54,10 @@ namespace OutlookTemplates.Core.TemplateInserter
 
                 errorMessage = string.Empty;
             }
-            catch (COMException com)
+            catch (Exception e) when (e is COMException || e is WebException)
             {
                 // COM and download errors become errorMessage; other exceptions reach the caller.
-                errorMessage = String.Format("Failed loading template {0}. {1}", template.Filename, com.Message);
-            }
-            catch (WebException we)
-            {
-                errorMessage = String.Format("Failed loading template {0}. {1}", template.Filename, we.Message);
+                errorMessage = String.Format("Failed loading template {0}. {1}", template.Filename, e.Message);
             }
         }
 
