@@ -96,11 +96,11 @@ namespace OutlookTemplates.Core.Settings
             string read = reader.ReadString();
             while (read != "End")
             {
-                string id = read;
-                string type = reader.ReadString();
+                string type = read;
+                string id = reader.ReadString();
 
-                // The first string of each entry is passed as the id, the second as the type.
-                ITemplatesManager templatesManager = _templatesManagerFactory.CreatTemplatesManager(id, type);
+                // Each entry starts with the manager's type name and its id, as Write puts them.
+                ITemplatesManager templatesManager = _templatesManagerFactory.CreatTemplatesManager(type, id);
 
                 _templatesManager.Add(templatesManager);
 

@@ -39,7 +39,6 @@ namespace OutlookTemplates.Core.TemplatesManagers
             // entries with no match, or with no Id, are dropped.
             var templates = GetTemplates();
 
-            // copy mang to keep the configured templates in list
             var newQuick = new List<Template>(_quickSelect.Count);
             foreach (var quickTemplate in _quickSelect)
             {
@@ -118,13 +117,12 @@ namespace OutlookTemplates.Core.TemplatesManagers
         {
             Logger.InfoFormat("Reading settings for template manager '{0}'", Title);
 
-            var fetched = new List<string>();
+            var quickTemplateIds = new List<string>();
             var read = reader.ReadString();
 
             while (read != "EndQuickTemplates")
             {
-                var id = read;
-                fetched.Add(id);
+                quickTemplateIds.Add(read);
 
                 read = reader.ReadString();
             }
@@ -133,10 +131,10 @@ namespace OutlookTemplates.Core.TemplatesManagers
             // the configured settings.
             ReadConfigurationSettings(reader);
 
-            foreach (var quickTemplateIdLocal in fetched)
+            foreach (var quickTemplateId in quickTemplateIds)
             {
                 // Ids not found give null, which AddToQuickTemplates ignores.
-                AddToQuickTemplates(Templates.FirstOrDefault(t => t.Id == quickTemplateIdLocal));
+                AddToQuickTemplates(Templates.FirstOrDefault(t => t.Id == quickTemplateId));
             }
         }
 
