@@ -60,12 +60,12 @@ namespace OutlookTemplates
         public static string CreateQuickTemplatesButtons(int templatesManagerIndex)
         {
             var result = new StringBuilder();
-            for (var quckTemplateIndex = 0; quckTemplateIndex < 10; quckTemplateIndex++)
+            for (var quickTemplateIndex = 0; quickTemplateIndex < 10; quickTemplateIndex++)
             {
-                result.AppendFormat("<button size=\"large\" id=\"QuickTemplate_{0}_{1}\" tag=\"{0}:{1}\"", templatesManagerIndex, quckTemplateIndex);
+                result.AppendFormat("<button size=\"large\" id=\"QuickTemplate_{0}_{1}\" tag=\"{0}:{1}\"", templatesManagerIndex, quickTemplateIndex);
                 // Keytip letter comes from the manager index and digit from the slot, e.g. manager
                 // 1, slot 3 gives "B3".
-                result.AppendFormat(" keytip=\"{0}{1}\"", (char)('A' + templatesManagerIndex), quckTemplateIndex);
+                result.AppendFormat(" keytip=\"{0}{1}\"", (char)('A' + templatesManagerIndex), quickTemplateIndex);
                 result.AppendFormat(" getImage=\"GetQuickTemplateImage\"");
                 result.AppendFormat(" getLabel=\"GetQuickTemplateLabel\" getVisible=\"GetQuickTemplateVisible\" onAction=\"OnQuickTemplateClicked\" />");
                 result.AppendLine();

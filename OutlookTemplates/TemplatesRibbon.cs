@@ -51,13 +51,12 @@ namespace OutlookTemplates
             {
                 var quickMenu = RibbonGenerator.CreateQuickTemplatesButtons(managerIndex);
 
-                var interval = group;
                 // The index substituted here is what later callbacks parse back out of the tag, so
                 // it must match the position in ThisAddIn.TemplatesManagerSettings.
-                interval = interval.Replace("{templatesManagerId}", managerIndex.ToString(CultureInfo.InvariantCulture));
-                interval = interval.Replace("QUICK_TEMPLATES", quickMenu);
+                var managerGroup = group.Replace("{templatesManagerId}", managerIndex.ToString(CultureInfo.InvariantCulture));
+                managerGroup = managerGroup.Replace("QUICK_TEMPLATES", quickMenu);
 
-                groups.AppendLine(interval);
+                groups.AppendLine(managerGroup);
             }
 
             // Assumes both resources exist; GetResourceText returns null when a name is not found,

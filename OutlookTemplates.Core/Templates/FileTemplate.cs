@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 namespace OutlookTemplates.Core.Templates
 {
     /// <summary>

@@ -136,9 +136,9 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
                     clientContext.Load(files);
                     clientContext.ExecuteQuery();
 
-                    string usernameT;
-                    string domainT;
-                    Username.ParseDomainAndUsername(out usernameT, out domainT);
+                    string username;
+                    string domain;
+                    Username.ParseDomainAndUsername(out username, out domain);
                     foreach (var file in files)
                     {
                         // The server-relative URL stays the same across restarts, so quick
@@ -148,9 +148,9 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
                             Id = file.ServerRelativeUrl,
                             Title = file.Name,
                             Filename = new Uri(siteUri, file.ServerRelativeUrl).AbsoluteUri,
-                            UserName = usernameT,
+                            UserName = username,
                             Password = Password,
-                            Domain = domainT
+                            Domain = domain
                         });
                     }
                 }
@@ -170,12 +170,12 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
         private void AuthenticateContext(ClientContext clientContext)
         {
             var completeUsername = Username;
-            string usernameT;
-            string domainT;
+            string username;
+            string domain;
 
             // The domain is split from the username first because Network mode passes it as a
             // separate NetworkCredential argument.
-            completeUsername.ParseDomainAndUsername(out usernameT, out domainT);
+            completeUsername.ParseDomainAndUsername(out username, out domain);
 
             // Default mode uses the signed-in Windows user, so the entered username and password
             // play no part.
@@ -188,7 +188,7 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
             if (AuthenticationMode == AuthenticationMode.Network)
             {
 
-                clientContext.Credentials = new NetworkCredential(usernameT, Password, domainT);
+                clientContext.Credentials = new NetworkCredential(username, Password, domain);
                 return;
             }
 

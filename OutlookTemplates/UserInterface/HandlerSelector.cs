@@ -10,10 +10,8 @@ namespace OutlookTemplates.UserInterface
     {
         protected override Type GetComponentType(MethodInfo method, object[] arguments)
         {
-            var templatesManagerType = arguments[0];
-            var presenterType =
-                typeof (ITemplatesManagerPresenter<>).MakeGenericType(templatesManagerType.GetType());
-            return presenterType;
+            var templatesManager = arguments[0];
+            return typeof (ITemplatesManagerPresenter<>).MakeGenericType(templatesManager.GetType());
         }
     }
 }

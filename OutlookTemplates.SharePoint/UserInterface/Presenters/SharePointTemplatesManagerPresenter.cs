@@ -168,10 +168,10 @@ namespace OutlookTemplates.SharePoint.UserInterface.Presenters
             AuthenticationMode authMode = ((ISharePointTemplatesManagerView)View).AuthenticationMode;
             var completeUsername = ((ISharePointTemplatesManagerView)View).Username;
             string password = ((ISharePointTemplatesManagerView)View).Password;
-            string usernameT;
-            string domainT;
+            string username;
+            string domain;
 
-            completeUsername.ParseDomainAndUsername(out usernameT, out domainT);
+            completeUsername.ParseDomainAndUsername(out username, out domain);
 
             if (authMode == AuthenticationMode.Default)
             {
@@ -182,7 +182,7 @@ namespace OutlookTemplates.SharePoint.UserInterface.Presenters
             if (authMode == AuthenticationMode.Network)
             {
 
-                clientContext.Credentials = new NetworkCredential(usernameT, password, domainT);
+                clientContext.Credentials = new NetworkCredential(username, password, domain);
                 return;
             }
 
@@ -191,7 +191,7 @@ namespace OutlookTemplates.SharePoint.UserInterface.Presenters
                 clientContext.AuthenticationMode = ClientAuthenticationMode.FormsAuthentication;
                 // Unlike the manager, Forms mode here gets the username with its domain part
                 // removed.
-                clientContext.FormsAuthenticationLoginInfo = new FormsAuthenticationLoginInfo(usernameT, password);
+                clientContext.FormsAuthenticationLoginInfo = new FormsAuthenticationLoginInfo(username, password);
                 return;
             }
 

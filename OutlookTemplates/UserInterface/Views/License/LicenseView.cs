@@ -103,10 +103,10 @@ namespace OutlookTemplates.UserInterface.Views.License
 
       if (attributes.Length != 0)
       {
-        var copyAttribute = attributes[0] as System.Reflection.AssemblyTrademarkAttribute;
-        if (copyAttribute != null)
+        var trademarkAttribute = attributes[0] as System.Reflection.AssemblyTrademarkAttribute;
+        if (trademarkAttribute != null)
         {
-          trademark = copyAttribute.Trademark;
+          trademark = trademarkAttribute.Trademark;
         }
       }
 
@@ -210,7 +210,7 @@ namespace OutlookTemplates.UserInterface.Views.License
     }
 
     /// <summary>
-    /// Usernamename.
+    /// Username.
     /// </summary>
     public string Username
     {
