@@ -439,11 +439,11 @@ namespace OutlookTemplates
         {
             Assembly asm = Assembly.GetExecutingAssembly();
             string[] resourceNames = asm.GetManifestResourceNames();
-            foreach (string t in resourceNames)
+            foreach (string name in resourceNames)
             {
-                if (string.Compare(resourceName, t, StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(resourceName, name, StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    using (Stream stream = asm.GetManifestResourceStream(t))
+                    using (Stream stream = asm.GetManifestResourceStream(name))
                     {
                         if (stream != null)
                             using (StreamReader resourceReader = new StreamReader(stream))

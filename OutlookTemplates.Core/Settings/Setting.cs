@@ -112,8 +112,7 @@ namespace OutlookTemplates.Core.Settings
             {
                 Version = br.ReadString();
 
-                int counter = br.ReadInt32();
-                Counter = counter;
+                Counter = br.ReadInt32();
 
                 Read(br);
             }

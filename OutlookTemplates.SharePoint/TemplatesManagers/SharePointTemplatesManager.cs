@@ -169,13 +169,12 @@ namespace OutlookTemplates.SharePoint.TemplatesManagers
         /// </summary>
         private void AuthenticateContext(ClientContext clientContext)
         {
-            var completeUsername = Username;
             string username;
             string domain;
 
             // The domain is split from the username first because Network mode passes it as a
             // separate NetworkCredential argument.
-            completeUsername.ParseDomainAndUsername(out username, out domain);
+            Username.ParseDomainAndUsername(out username, out domain);
 
             // Default mode uses the signed-in Windows user, so the entered username and password
             // play no part.
